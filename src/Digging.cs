@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class Digging : MonoBehaviour
+{
+    public GameObject hoooooooman1;
+    public GameObject hoooooooman2;
+    private void OnTriggerStay2D(Collider2D other)
+    {
+        Debug.Log("hit " + other);
+        if (other.gameObject.CompareTag("found"))
+        {
+            if (Input.GetKeyDown(KeyCode.Space))
+            {
+                GameObject toSpawn = null;
+                float rand = Random.Range(0, 10);
+                Debug.Log(rand);
+                if (rand <= 5)
+                {
+                    toSpawn = hoooooooman2;
+                }
+                else if (rand >= 6)
+                {
+                    toSpawn = hoooooooman1;
+                }
+
+                Instantiate(toSpawn, other.transform.position, Quaternion.identity);
+                other.enabled = false;
+                Debug.Log("found");
+            }
+        }
+    }
+}
