@@ -131,7 +131,8 @@ public struct Quaternion
 
     public static Vector3 operator *(Quaternion rotation, Vector3 point)
     {
-        float cos = MathF.Cos(rotation.angle * MathF.PI / 180), sin = MathF.Sin(rotation.angle * MathF.PI / 180);
+        float radians = rotation.angle * MathF.PI / 180;
+        float cos = MathF.Cos(radians), sin = MathF.Sin(radians);
         return new Vector3(point.x * cos - point.y * sin, point.x * sin + point.y * cos, point.z);
     }
 }
