@@ -7,6 +7,7 @@ public static class Program
 {
     public static void Register()
     {
+        Time.fixedDeltaTime = 0.25f;
         Engine.scenes["MainMenu"] = () => new GameObject("Menu").AddComponent<amainMenu>();
         Engine.scenes["SampleScene"] = SampleScene;
     }
@@ -27,16 +28,13 @@ public static class Program
         spot.AddComponent<CircleCollider2D>();
         CameraFollow camera = new GameObject("Camera").AddComponent<CameraFollow>();
         camera.player = dog.transform;
-        camera.camSpeed = 0.5f;
+        camera.transform.position = new Vector3(0, 0, -10);
         PathGen path = new GameObject("Trail").AddComponent<PathGen>();
         path.positionDebugEnabled = true;
         path.pos1Debug = dog.transform;
         path.pos2Debug = spot.transform;
         path.sentSpacing = path.goalRadius = 0.5f;
         path.maxDynamicDirectionDeviationX = path.maxDynamicDirectionDeviationY = 0.2f;
-        path.pos1Max = new Vector2(1, 1);
-        path.pos2Min = new Vector2(2, 2);
-        path.pos2Max = new Vector2(4, 5);
         SpawnSmell spawn = path.gameObject.AddComponent<SpawnSmell>();
         spawn.stench = Prefab("stench");
         spawn.stench.AddComponent<SpriteRenderer>();

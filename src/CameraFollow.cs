@@ -13,6 +13,7 @@ public class CameraFollow : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        transform.position = (Vector2)transform.position + (Vector2)(player.position - transform.position).normalized*camSpeed;
+        Vector2 step = Vector2.MoveTowards(transform.position, player.position, camSpeed*Time.deltaTime);
+        transform.position = new Vector3(step.x, step.y, transform.position.z);
     }
 }

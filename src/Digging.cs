@@ -4,12 +4,26 @@ public class Digging : MonoBehaviour
 {
     public GameObject hoooooooman1;
     public GameObject hoooooooman2;
+    private bool digPressed;
+    private bool digNow;
+
+    void Update()
+    {
+        digPressed |= Input.GetKeyDown(KeyCode.Space);
+    }
+
+    void FixedUpdate()
+    {
+        digNow = digPressed;
+        digPressed = false;
+    }
+
     private void OnTriggerStay2D(Collider2D other)
     {
         Debug.Log("hit " + other);
         if (other.gameObject.CompareTag("found"))
         {
-            if (Input.GetKeyDown(KeyCode.Space))
+            if (digNow)
             {
                 GameObject toSpawn = null;
                 float rand = Random.Range(0, 10);

@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine: the members the scripts call, and Engine, which runs the scene's
-// frames as the Unity player would. It draws nothing.
+// Stand-in for the Unity engine: the members the scripts call, and Engine, which runs the frames.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -102,6 +101,7 @@ public struct Vector2
     public float magnitude => MathF.Sqrt(x * x + y * y);
     public Vector2 normalized => magnitude > 1e-5f ? this * (1 / magnitude) : new Vector2();
     public static float Distance(Vector2 a, Vector2 b) => (a - b).magnitude;
+    public static Vector2 MoveTowards(Vector2 current, Vector2 target, float maxDistanceDelta) => current + (target - current).normalized * MathF.Min(maxDistanceDelta, Distance(current, target));
     public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
     public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
     public static Vector2 operator *(Vector2 a, float d) => new Vector2(a.x * d, a.y * d);
@@ -114,15 +114,11 @@ public struct Vector3
     public float x, y, z;
     public Vector3(float x, float y, float z) => (this.x, this.y, this.z) = (x, y, z);
     public static Vector3 up => new Vector3(0, 1, 0);
-    public float magnitude => MathF.Sqrt(x * x + y * y + z * z);
-    public Vector3 normalized => magnitude > 1e-5f ? this / magnitude : new Vector3();
     public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
-    public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
     public static Vector3 operator /(Vector3 a, float d) => new Vector3(a.x / d, a.y / d, a.z / d);
     public override string ToString() => $"({x:F2}, {y:F2}, {z:F2})";
 }
 
-// Turns about z only, as the game does.
 public struct Quaternion
 {
     float angle;
@@ -170,7 +166,7 @@ public static class Input
 
 public static class Time
 {
-    public static float deltaTime;
+    public static float deltaTime, fixedDeltaTime = 0.02f;
 }
 
 public static class Debug
@@ -184,12 +180,12 @@ public static class Application
     public static void Quit() => isPlaying = false;
 }
 
-// The player's part: the running scene, the scenes to load, and one frame at a time.
 public static class Engine
 {
     public static List<GameObject> objects = new List<GameObject>();
     public static Dictionary<string, Action> scenes = new Dictionary<string, Action>();
     static HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
+    static float physicsTime;
 
     public static void RunFrame(float deltaTime)
     {
@@ -199,15 +195,19 @@ public static class Engine
         {
             fresh.ForEach(b => Call(b, "Start"));
         }
-        Behaviours().Where(b => b.enabled).ToList().ForEach(b => Call(b, "Update"));
-        List<CircleCollider2D> colliders = objects.Select(o => o.GetComponent<CircleCollider2D>()).Where(c => c != null && c.enabled).ToList();
-        foreach (CircleCollider2D a in colliders)
+        for (physicsTime += deltaTime; physicsTime >= Time.fixedDeltaTime; physicsTime -= Time.fixedDeltaTime)
         {
-            foreach (CircleCollider2D b in colliders.Where(b => b.gameObject != a.gameObject && Vector2.Distance(a.transform.position, b.transform.position) <= a.radius + b.radius))
+            Behaviours().Where(b => b.enabled).ToList().ForEach(b => Call(b, "FixedUpdate"));
+            List<CircleCollider2D> colliders = objects.Select(o => o.GetComponent<CircleCollider2D>()).Where(c => c != null && c.enabled).ToList();
+            foreach (CircleCollider2D a in colliders)
             {
-                a.gameObject.components.OfType<MonoBehaviour>().ToList().ForEach(behaviour => Call(behaviour, "OnTriggerStay2D", b));
+                foreach (CircleCollider2D b in colliders.Where(b => b.gameObject != a.gameObject && Vector2.Distance(a.transform.position, b.transform.position) <= a.radius + b.radius))
+                {
+                    a.gameObject.components.OfType<MonoBehaviour>().ToList().ForEach(behaviour => Call(behaviour, "OnTriggerStay2D", b));
+                }
             }
         }
+        Behaviours().Where(b => b.enabled).ToList().ForEach(b => Call(b, "Update"));
         Input.keysDown.Clear();
     }
 

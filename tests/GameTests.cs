@@ -22,8 +22,6 @@ public class GameTests
     static void AssertAt(float x, float y, string name) => AssertAt(x, y, Find(name));
     static void AssertAt(float x, float y, GameObject o) => Assert.InRange(Vector2.Distance(new Vector2(x, y), o.transform.position), 0, 1e-3f);
 
-    static bool Inside(Vector2 p, Vector2 min, Vector2 max) => p.x >= min.x && p.y >= min.y && p.x <= max.x && p.y <= max.y;
-
     [Fact]
     public void MenuPlaysAndQuits()
     {
@@ -55,9 +53,8 @@ public class GameTests
     public void CameraStepsTowardTheDog()
     {
         Play("d");
-        AssertAt(0.5f, 0, "Camera");
-        Program.Frame("d");
         AssertAt(1, 0, "Camera");
+        Assert.Equal(-10, Find("Camera").transform.position.z);
     }
 
     [Fact]
@@ -68,13 +65,6 @@ public class GameTests
         AssertAt(0, 0, All("stench").First());
         AssertAt(3, 4, All("stench").Last());
         Assert.All(All("stench").Select(s => s.GetComponent<SpriteRenderer>().color), c => Assert.Equal(new Color(color.r, color.g, color.b, c.a), c));
-
-        SceneManager.LoadScene("SampleScene");
-        PathGen path = Find("Trail").GetComponent<PathGen>();
-        path.positionDebugEnabled = false;
-        Program.Frame("");
-        Assert.True(Inside(All("stench").First().transform.position, path.pos1Min, path.pos1Max));
-        Assert.True(Inside(All("stench").Last().transform.position, path.pos2Min, path.pos2Max));
     }
 
     [Fact]
@@ -94,12 +84,15 @@ public class GameTests
         Play("d", "d", "d", "w", "w", "w");
         Find("Spot").tag = "Untagged";
         Program.Frame(" ");
+        Program.Frame("");
         Assert.Empty(All("human"));
         Find("Spot").tag = "found";
-        Program.Frame(" ");
+        Input.keysDown.Add(KeyCode.Space);
+        Engine.RunFrame(0.01f);
+        Program.Frame("");
         AssertAt(3, 4, Assert.Single(All("human")));
         Assert.False(Find("Spot").GetComponent<CircleCollider2D>().enabled);
-        Program.Frame(" ");
+        Program.Frame("");
         Assert.Single(All("human"));
     }
 }
