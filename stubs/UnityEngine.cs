@@ -197,7 +197,7 @@ public static class Engine
         }
         for (physicsTime += deltaTime; physicsTime >= Time.fixedDeltaTime; physicsTime -= Time.fixedDeltaTime)
         {
-            Behaviours().Where(b => b.enabled).ToList().ForEach(b => Call(b, "FixedUpdate"));
+            CallEnabled("FixedUpdate");
             List<CircleCollider2D> colliders = objects.Select(o => o.GetComponent<CircleCollider2D>()).Where(c => c != null && c.enabled).ToList();
             foreach (CircleCollider2D a in colliders)
             {
@@ -207,11 +207,12 @@ public static class Engine
                 }
             }
         }
-        Behaviours().Where(b => b.enabled).ToList().ForEach(b => Call(b, "Update"));
+        CallEnabled("Update");
         Input.keysDown.Clear();
     }
 
     static IEnumerable<MonoBehaviour> Behaviours() => objects.SelectMany(o => o.components.OfType<MonoBehaviour>());
+    static void CallEnabled(string method) => Behaviours().Where(b => b.enabled).ToList().ForEach(b => Call(b, method));
 
     static void Call(MonoBehaviour behaviour, string method, params object[] arguments)
     {

@@ -92,6 +92,7 @@ public class GameTests
         Program.Frame("");
         AssertAt(3, 4, Assert.Single(All("human")));
         Assert.False(Find("Spot").GetComponent<CircleCollider2D>().enabled);
+        Program.Frame(" ");
         Program.Frame("");
         Assert.Single(All("human"));
     }
