@@ -22,8 +22,8 @@ public static class Program
         dog.AddComponent<Animator>();
         paws.AddComponent<CircleCollider2D>().radius = 0.25f;
         Digging digging = paws.AddComponent<Digging>();
-        digging.hoooooooman1 = Prefab("human1");
-        digging.hoooooooman2 = Prefab("human2");
+        digging.human1 = Prefab("human1");
+        digging.human2 = Prefab("human2");
         spot.transform.position = new Vector3(3, 4, 0);
         spot.AddComponent<CircleCollider2D>();
         CameraFollow camera = new GameObject("Camera").AddComponent<CameraFollow>();

@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class Digging : MonoBehaviour
 {
-    public GameObject hoooooooman1;
-    public GameObject hoooooooman2;
+    public GameObject human1;
+    public GameObject human2;
     private bool digPressed;
     private bool digNow;
 
@@ -30,11 +30,11 @@ public class Digging : MonoBehaviour
                 Debug.Log(rand);
                 if (rand <= 5)
                 {
-                    toSpawn = hoooooooman2;
+                    toSpawn = human2;
                 }
                 else if (rand >= 6)
                 {
-                    toSpawn = hoooooooman1;
+                    toSpawn = human1;
                 }
 
                 Instantiate(toSpawn, other.transform.position, Quaternion.identity);
