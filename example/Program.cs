@@ -33,7 +33,7 @@ public static class Program
         path.positionDebugEnabled = true;
         path.pos1Debug = dog.transform;
         path.pos2Debug = spot.transform;
-        path.sentSpacing = path.goalRadius = 0.5f;
+        path.scentSpacing = path.goalRadius = 0.5f;
         path.maxDynamicDirectionDeviationX = path.maxDynamicDirectionDeviationY = 0.2f;
         SpawnSmell spawn = path.gameObject.AddComponent<SpawnSmell>();
         spawn.stench = Prefab("stench");

@@ -7,10 +7,10 @@ public class PathGen : MonoBehaviour
     public Transform pos1Debug;
     public Transform pos2Debug;
 
-    public float sentSpacing;
+    public float scentSpacing;
     public float goalRadius;
     public float directionUpdateTiming;
-    public float diviationUpdateTiming;
+    public float deviationUpdateTiming;
     private Vector2 pos1;
     private Vector2 pos2;
     List<Vector3> smells = new List<Vector3>();
@@ -63,12 +63,12 @@ public class PathGen : MonoBehaviour
             }
             if (progressUntilDirUpdate <= 0)
             {
-                direction = (pos2 - progressPosition).normalized*sentSpacing;
+                direction = (pos2 - progressPosition).normalized*scentSpacing;
             }
             progressUntilDirUpdate++;
 
             //Deviation update
-            if (progressUntilDeviationUpdate >= diviationUpdateTiming)
+            if (progressUntilDeviationUpdate >= deviationUpdateTiming)
             {
                 progressUntilDeviationUpdate = 0;
             }
