@@ -42,7 +42,6 @@ public class PathGen : MonoBehaviour
 
     public void Generate()
     {
-        float distanceBetween = Vector2.Distance(pos1, pos2);
         Vector2 progressPosition = pos1;
 
         Vector2 direction = progressPosition;
@@ -85,7 +84,7 @@ public class PathGen : MonoBehaviour
         }
         if (lifetime <= 0)
         {
-            Debug.Log("prosess Timed out " + "");
+            Debug.Log("prosess Timed out ");
         }
         Debug.Log("runs");
         smells.Add(To3D(pos2, 1));

@@ -10,10 +10,8 @@ public class SpawnSmell : MonoBehaviour
         foreach (Vector3 smell in smells)
         {
             
-            Vector2 pos2D = new Vector2(smell.x, smell.y);
-            GameObject thisSmell = stench;
-            thisSmell.GetComponent<SpriteRenderer>().color = new Color(defaultColor.r, defaultColor.g, defaultColor.b, smell.z);
-            Instantiate(thisSmell, new Vector3(pos2D.x, pos2D.y, 11), Quaternion.identity);
+            stench.GetComponent<SpriteRenderer>().color = new Color(defaultColor.r, defaultColor.g, defaultColor.b, smell.z);
+            Instantiate(stench, new Vector3(smell.x, smell.y, 11), Quaternion.identity);
         }
     }
 }
